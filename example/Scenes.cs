@@ -145,7 +145,7 @@ public static class Scenes {
 				}
 			}
 			Transform start = Make ("Start" + i, game.level.StartPos, false).transform;
-			start.position = new Vector3 (20 * i, 0, 0);
+			start.position = new Vector3 (20 * i + 10, 0, 0);
 			start.rotation.eulerAngles = new Vector3 (0, 40 * i, 0);
 		}
 		game.UIMiniMap = Make ("MiniMap");
