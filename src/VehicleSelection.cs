@@ -132,9 +132,11 @@ public class VehicleSelection : MonoBehaviour {
 			OwnedandBuy [0].SetActive (true);
 			OwnedandBuy [1].SetActive (false);
 			Price.SetActive (false);
+			SelectBtn.SetActive (true);
 
 			Bottom[count].transform.GetChild (1).gameObject.SetActive (false);
 			PlayerPrefs.SetInt("TotalCash",PlayerPrefs.GetInt("TotalCash")-prices[count]);
+			CashVal.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCash").ToString();
 		}
 
 	}

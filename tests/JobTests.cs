@@ -185,7 +185,8 @@ public class JobTests {
 		Play ("VehicleSelection.BottomBtn 1", "VehicleSelection.BuyBtn");
 		Assert.Equal (1, PlayerPrefs.GetInt ("Vehicle1"));
 		Assert.Equal (1000, PlayerPrefs.GetInt ("TotalCash"));
-		Assert.True (Active ("Owned") && !Active ("Lock1"));
+		Assert.True (Active ("Owned") && Active ("Select") && !Active ("Lock1"));
+		Assert.Equal ("1000", Get<Text> ("Cash").text);
 	}
 
 	[Fact]
