@@ -40,18 +40,17 @@ public class UserConsent : MonoBehaviour {
 
 	private void OpenLinks (StudioPrivacyPolicy _policy) {
 		string url = string.Empty;
-		// Cases follow the enum's ordinal values.
-		switch ((int)_policy) {
-			case 0:
+		switch (_policy) {
+			case StudioPrivacyPolicy.Wacky:
 				url = "http://www.studio-one.example/privacypolicy.html";
 				break;
-			case 1:		
+			case StudioPrivacyPolicy.FunFilled:		
 				url = "http://www.studio-two.example/privacypolicy.html";
 				break;
-			case 2:		
+			case StudioPrivacyPolicy.Prism:		
 				url = "http://www.studio-three.example/privacypolicy.html";
 				break;
-			case 3:		
+			case StudioPrivacyPolicy.Ios:		
 				url = "http://www.studio-four.example/privacypolicy.html";
 				break;
 		}
