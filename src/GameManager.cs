@@ -173,9 +173,9 @@ public class GameManager : MonoBehaviour {
     {
         Debug.Log("Value " + MusicSlider.value);
         PlayerPrefs.SetInt("FirstCycle", 1);
-        float sound = MusicSlider.value;
-        MusicSource.volume = sound;
-        PlayerPrefs.SetFloat("music", sound);
+        float music = MusicSlider.value;
+        MusicSource.volume = music;
+        PlayerPrefs.SetFloat("music", music);
     }
     /// <summary>
     /// Music volume also drives the Player's AudioSource. Sound volume only drives SoundSource.

@@ -106,9 +106,9 @@ public class MainMenu : MonoBehaviour
     {
         Debug.Log("Value " + MusicSlider.value);
         PlayerPrefs.SetInt("FirstCycle", 1);
-        float sound = MusicSlider.value;
-        MusicSource.volume = sound;
-        PlayerPrefs.SetFloat("music", sound);
+        float music = MusicSlider.value;
+        MusicSource.volume = music;
+        PlayerPrefs.SetFloat("music", music);
     }
     /// <summary>
     /// On first run this also writes 1 to both keys, so other scenes reading the keys get full

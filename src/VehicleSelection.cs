@@ -176,10 +176,10 @@ public class VehicleSelection : MonoBehaviour {
 			MusicSource.volume = 1;
 			SoundSource.volume=1;
 		} else {
-			float val= PlayerPrefs.GetFloat ("music");
-			MusicSource.volume = val;
-			float valsound= PlayerPrefs.GetFloat ("sound");
-			SoundSource.volume=valsound;
+			float music= PlayerPrefs.GetFloat ("music");
+			MusicSource.volume = music;
+			float sound= PlayerPrefs.GetFloat ("sound");
+			SoundSource.volume=sound;
 
 		}
 	}
