@@ -58,7 +58,7 @@ public class GameManager : MonoBehaviour {
         // Free mode always uses the first start point, whatever the level index is.
         Player.transform.position = level.StartPos.transform.GetChild(0).position;
         Player.transform.rotation = level.StartPos.transform.GetChild(0).rotation;
-        GetComponent<GameManager>().UIManager.GetComponent<Timer>().enabled = false;
+        UIManager.GetComponent<Timer>().enabled = false;
         UIMiniMap.SetActive(false);
         FreeModeItem.SetActive(true);
         for (int i = 0; i < FreeModeItemDisable.Length; i++)
@@ -109,14 +109,14 @@ public class GameManager : MonoBehaviour {
 
             }
         }
-        Player.transform.position = level.StartPos.transform.GetChild(index).GetComponent<Transform>().position;
-        Player.transform.rotation = level.StartPos.transform.GetChild(index).GetComponent<Transform>().rotation;
+        Player.transform.position = level.StartPos.transform.GetChild(index).position;
+        Player.transform.rotation = level.StartPos.transform.GetChild(index).rotation;
     }
 
     public void Respawn()
     {
         // Only the position moves to the first child. Rotation is unchanged.
-        Player.transform.position = Player.transform.GetChild(0).GetComponent<Transform>().position;
+        Player.transform.position = Player.transform.GetChild(0).position;
     }
 
     public void ActivatingCharacters()

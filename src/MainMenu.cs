@@ -39,7 +39,7 @@ public class MainMenu : MonoBehaviour
     void Update()
     {
         // Spins the play button's first child 50 degrees per second around -Z.
-        PlayBtn.transform.GetChild(0).transform.Rotate(Vector3.back, speed * Time.deltaTime);
+        PlayBtn.transform.GetChild(0).Rotate(Vector3.back, speed * Time.deltaTime);
         // The activeSelf check keeps this from calling SetActive every frame once ads are removed.
         if (PluginsInitialization.isRemoveAds && removeAdsBtn.gameObject.activeSelf)
         {

@@ -47,8 +47,8 @@ public class UIManager :MonoBehaviour
 		Players.transform.GetChild (PlayerNum).gameObject.SetActive (true);
 		// LevelNumber is always 0, so only the first start point is activated.
 		game_manager.GetComponent<GameManager>().level.StartPos.transform.GetChild (LevelNumber).gameObject.SetActive (true);
-		Cam.GetComponent<EVP.VehicleCameraController> ().target = Players.transform.GetChild (PlayerNum).transform;
-		Cam.GetComponent<EVP.VehicleCameraController> ().targetFixedPosition = Players.transform.GetChild (PlayerNum).GetChild (2).transform;
+		Cam.GetComponent<EVP.VehicleCameraController> ().target = Players.transform.GetChild (PlayerNum);
+		Cam.GetComponent<EVP.VehicleCameraController> ().targetFixedPosition = Players.transform.GetChild (PlayerNum).GetChild (2);
 	}
 	public void GetCamTargetPoints()
 	{

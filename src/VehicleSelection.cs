@@ -43,7 +43,7 @@ public class VehicleSelection : MonoBehaviour {
 		Bottombtn();
 
 		GetMusicandSound();
-		CashVal.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCash").ToString();
+		CashVal.text = PlayerPrefs.GetInt ("TotalCash").ToString();
 
     }
 
@@ -136,7 +136,7 @@ public class VehicleSelection : MonoBehaviour {
 
 			Bottom[count].transform.GetChild (1).gameObject.SetActive (false);
 			PlayerPrefs.SetInt("TotalCash",PlayerPrefs.GetInt("TotalCash")-prices[count]);
-			CashVal.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCash").ToString();
+			CashVal.text = PlayerPrefs.GetInt ("TotalCash").ToString();
 		}
 
 	}

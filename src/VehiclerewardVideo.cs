@@ -39,7 +39,7 @@ public class VehiclerewardVideo : MonoBehaviour {
 		// Shared flag limits the 3000-coin reward to once.
 		if (!PluginsInitialization.isRewarded) {
 			PlayerPrefs.SetInt ("TotalCash", PlayerPrefs.GetInt ("TotalCash") + 3000);
-			GetComponent<VehicleSelection> ().CashVal.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCash").ToString ();
+			GetComponent<VehicleSelection> ().CashVal.text = PlayerPrefs.GetInt ("TotalCash").ToString ();
 			vs.isReward (false);
 			PluginsInitialization.isRewarded = true;
 		} 
